@@ -31,12 +31,16 @@ public static class Scenes
         Engine.Click(method);
     }
 
-    // The flying plane meets a new object of that tag.
-    public static void Hit(string tag)
+    // The flying plane meets a new object of that tag, kept out of the scene.
+    public static GameObject Hit(string tag)
     {
         var plane = Enumerable.Range(1, 8).Select(i => Engine.Find("P" + i)).FirstOrDefault(p => p != null && p.activeInHierarchy);
         if (plane == null) throw new ArgumentException("no plane is flying");
-        Engine.Hit(plane, tag, triggers.Contains(tag));
+        var other = Engine.Prefab(tag);
+        other.tag = tag;
+        other.AddComponent<Collider2D>();
+        Engine.Hit(plane, other, triggers.Contains(tag));
+        return other;
     }
 
     static void MainMenu()

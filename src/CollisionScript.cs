@@ -99,11 +99,13 @@ public class CollisionScript : MonoBehaviour
         explosion = Instantiate(explosionPrefab, transform.position, Quaternion.identity);
       }
 
-      // At zero fuel the flag is raised every frame until Time.timeScale is 0, when the drain
-      // stops.
+      // At zero fuel the flags of all three levels are raised every frame until Time.timeScale
+      // is 0, when the drain stops.
       if (fuel <= 0)
         {
             GameOverScript.nofuel = true;
+            GameOverScriptLv2.nofuel = true;
+            GameOverScriptLv3.nofuel = true;
         }
     }
 

@@ -19,7 +19,7 @@ public class explosionScript : MonoBehaviour
 
   /// <summary>
   /// Waits one real second, so the delay still passes if timeScale is 0, and then signals a crash
-  /// to all three level handlers.
+  /// to all three level handlers and to GameSceneButtonScript.
   /// </summary>
   IEnumerator gameover()
   {
@@ -28,6 +28,7 @@ public class explosionScript : MonoBehaviour
     GameOverScript2.wrecked = true;
     GameOverScript2Lv2.wreckedLv2 = true;
     GameOverScript2Lv3.wrecked = true;
+    GameSceneButtonScript.crashed = true;
     gameObject.SetActive(false);
   }
 }

@@ -108,15 +108,12 @@ namespace UnityEngine
             Input.held.Remove(key);
         }
 
-        // Hands target a contact with a new object of that tag; the physics engine is not rebuilt.
-        public static void Hit(GameObject target, string tag, bool trigger)
+        // Hands target a contact with other; the physics engine is not rebuilt.
+        public static void Hit(GameObject target, GameObject other, bool trigger)
         {
-            var other = Prefab(tag);
-            other.tag = tag;
-            var collider = other.AddComponent<Collider2D>();
             foreach (var c in target.components.ToList())
             {
-                if (trigger) c.Send("OnTriggerEnter2D", collider);
+                if (trigger) c.Send("OnTriggerEnter2D", other.GetComponent<Collider2D>());
                 else c.Send("OnCollisionEnter2D", new Collision2D { gameObject = other });
             }
         }

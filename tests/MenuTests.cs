@@ -1,37 +1,17 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-// The scenes as example/Scenes.cs builds them, from cleared PlayerPrefs, one test at a time.
-public class MenuTests
+public class MenuTests : GameTest
 {
-    static MenuTests()
-    {
-        Scenes.Register();
-    }
-
-    readonly StringWriter printed = new StringWriter();
-
-    public MenuTests()
-    {
-        Engine.Reset();
-        PlayerPrefs.DeleteAll();
-        Console.SetOut(printed);
-    }
-
     [Fact]
     public void Job01_LaunchTurnsSoundAndMusicOnAndOpensTheMainMenu()
     {
         PlayerPrefs.SetInt("sound", 0);
         PlayerPrefs.SetInt("music", 0);
-        Engine.Load("boot");
-        Engine.Run(0.1f);
+        Menu();
         Assert.Equal("Main Menu", Engine.scene);
-        Assert.Equal(1, PlayerPrefs.GetInt("sound"));
-        Assert.Equal(1, PlayerPrefs.GetInt("music"));
-        Assert.True(Engine.Find("TitleScreen").activeInHierarchy);
+        Assert.Equal(1, Saved("sound"));
+        Assert.Equal(1, Saved("music"));
+        Assert.True(Shows("TitleScreen"));
     }
 }
