@@ -75,8 +75,9 @@ namespace UnityEngine
             }
             foreach (var r in routines.ToList())
             {
-                if (r.owner.gameObject.activeInHierarchy && r.routine.Current is WaitForSecondsRealtime w && realtime + 1e-4 < w.until) continue;
-                if (!r.owner.gameObject.activeInHierarchy || !r.routine.MoveNext()) routines.Remove(r);
+                bool live = r.owner.gameObject.activeInHierarchy;
+                if (live && r.routine.Current is WaitForSecondsRealtime w && realtime + 1e-4 < w.until) continue;
+                if (!live || !r.routine.MoveNext()) routines.Remove(r);
             }
             foreach (var body in All().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(rb => rb != null))
             {

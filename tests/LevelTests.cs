@@ -10,6 +10,8 @@ public class LevelTests : GameTest
 
     static float Fill(string name) => Engine.Find(name).GetComponent<Image>().fillAmount;
 
+    static void Retry(int level, string lv) => Click(level == 1 ? "GameOverScript.retry" : "GameOverScript" + lv + ".retry" + lv);
+
     static void Crash()
     {
         while (CollisionScript.health > 0) Scenes.Hit("mountain");
@@ -318,7 +320,7 @@ public class LevelTests : GameTest
             Assert.True(Shows("gameoverUI") && Shows("noFuelText") && !Shows("crashedText"));
             Assert.Equal(0, Time.timeScale);
             Assert.Contains("LEADERBOARD_ID_LEVEL_" + level + " best 50", Printed());
-            Click(level == 1 ? "GameOverScript.retry" : "GameOverScript" + lv + ".retry" + lv);
+            Retry(level, lv);
             Assert.Equal("scene " + level, Engine.scene);
             Assert.False(Shows("gameoverUI"));
             Engine.Run(2);
@@ -339,13 +341,13 @@ public class LevelTests : GameTest
             Engine.Run(1.1f);
             Assert.True(Shows("crashedText") && !Shows("newHighScoreText"));
             Assert.Equal(3, Saved("highscore" + lv));
-            Click(level == 1 ? "GameOverScript.retry" : "GameOverScript" + lv + ".retry" + lv);
+            Retry(level, lv);
             Engine.Run(6);
             Crash();
             Engine.Run(1.1f);
             Assert.True(Shows("newHighScoreText") && !Shows("crashedText"));
             Assert.Equal(5, Saved("highscore" + lv));
-            Click(level == 1 ? "GameOverScript.retry" : "GameOverScript" + lv + ".retry" + lv);
+            Retry(level, lv);
             Engine.Run(52);
             Assert.True(Shows("newHighScoreText") && !Shows("noFuelText"));
             Assert.Equal(50, Saved("highscore" + lv));
