@@ -115,7 +115,7 @@ public static class Scenes
         {
             var plane = new GameObject("P" + i, null, false);
             plane.transform.position = new Vector2(-3, 0);
-            plane.AddComponent<Rigidbody2D>();
+            plane.AddComponent<Rigidbody2D>().drag = 2;
             var source = plane.AddComponent<AudioSource>();
             var fly = Add<NewPlaneScript>(plane);
             fly.smokePos = new GameObject("smokePos" + i, plane).transform;

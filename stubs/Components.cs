@@ -48,16 +48,18 @@ namespace UnityEngine
         }
     }
 
-    // Moves its body each frame by the forces added since the last one and by gravity (mass 1).
+    // Moves its body each frame by the forces added since the last one, by gravity (mass 1) and
+    // slowed by its linear drag, which the scene sets.
     public class Rigidbody2D : Component
     {
+        public float drag;
         Vector2 velocity, force;
 
         public void AddForce(Vector2 f) => force += f;
 
         internal void Step(float dt)
         {
-            velocity += (force + new Vector2(0, -9.81f)) * dt;
+            velocity = (velocity + (force + new Vector2(0, -9.81f)) * dt) * (1 / (1 + dt * drag));
             force = default;
             transform.position += velocity * dt;
         }

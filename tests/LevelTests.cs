@@ -163,7 +163,7 @@ public class LevelTests : GameTest
         var obstacles = Engine.Find<ObstaclesMoveScript>();
         var start = typeof(ObstaclesMoveScript).GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic);
         for (int i = 0; i < 1000; i++) start.Invoke(obstacles, null);
-        var picks = Engine.Show().Split('\n').Where(line => line.StartsWith("obstacles")).ToList();
+        var picks = Engine.Show().Split('\n').Where(line => line.StartsWith("obstacles")).Select(line => line.Split(" ")[0]).ToList();
         Assert.Equal(1001, picks.Count);
         Assert.All(picks, p => Assert.Contains(p.Replace("(Clone)", ""), obstacles.ObstaclesSet.Select(s => s.name)));
         Assert.Equal(10, picks.Distinct().Count());
