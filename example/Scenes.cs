@@ -24,9 +24,64 @@ public static class Scenes
         Engine.AddScene("boot", () => new GameObject("start").AddComponent<startScript>());
     }
 
-    // A button press: every button also plays the click sound.
+    // The object that each button sits on, as ../shared/JOBS.md places them: "object: Script.method
+    // method ...", where a method without its script's name belongs to the script before it.
+    static readonly Dictionary<string, string> menuButtons = Buttons(new[]
+    {
+        "TitleScreen: TitleScreenScript.start",
+        "ExitConfirmationScreen: TitleScreenScript.exit exitNo",
+        "MainMenuScreen: MainMenuScreenScript.Levels planes Options MMback SocialMediaLinkScript.facebook twitter GooglePlayScript.SignIn SignOut ShowLeaderboardsUI",
+        "earnedCoins: SocialMediaLinkScript.earnedCoinsOk",
+        "unableToConnectScreen: GooglePlayScript.UnableOk",
+        "LevelSelectScreen: LevelSelectScreenScript.back",
+        "Lv1Screen: LevelSelectScreenScript.Lv1Next Lv1Play",
+        "Lv2Screen: LevelSelectScreenScript.Lv2Next Lv2Previous",
+        "Lv3Screen: LevelSelectScreenScript.Lv3Previous",
+        "InsufficientCoins: LevelSelectScreenScript.Ok PlaneSelectScreenScript.ok",
+        "PlaneSelectScreen: PlaneSelectScreenScript.back",
+        "OptionsScreen: OptionsScreenScript.OptionsBack ResetProgressButton MuteButtonScript.soundmute musicmute",
+        "ResetProgressConfirmation: OptionsScreenScript.ResetProgressYes ResetProgressNo",
+    }.Concat(new[] { 2, 3 }.SelectMany(n => new[]
+    {
+        $"Lv{n}UnlockButton: LevelSelectScreenScript.Lv{n}Unlock",
+        $"Lv{n}PlayButton: LevelSelectScreenScript.Lv{n}Play",
+        $"Lv{n}PurchaseConfirm: LevelSelectScreenScript.Lv{n}PurchaseYes Lv{n}PurchaseNo",
+    })).Concat(Enumerable.Range(1, 8).SelectMany(n => new[]
+    {
+        $"P{n}: PlaneSelectScreenScript." + (n < 8 ? $"P{n}Next " : "") + (n > 1 ? $"P{n}Previous" : ""),
+        $"P{n}Unlock: PlaneSelectScreenScript.P{n}UnlockButton",
+        $"P{n}PurchaseConfirm: PlaneSelectScreenScript.P{n}PurchaseYes P{n}PurchaseNo",
+        $"P{n}Equip: PlaneSelectScreenScript.P{n}EquipButton",
+    })));
+
+    static readonly Dictionary<string, string> levelButtons = Buttons(new[]
+    {
+        "PlayUI: PauseScript.pause",
+        "pauseUI: PauseScript.resume backToMenu exit MuteButtonScript.soundmute musicmute",
+        "gameoverUI: GameOverScript.retry backToMenu GameOverScriptLv2.retryLv2 backToMenu GameOverScriptLv3.retryLv3 backToMenu",
+    }.Concat(Enumerable.Range(1, 6).Select(n => $"button{n}: IntroScript.Intro{n}")));
+
+    static Dictionary<string, string> Buttons(IEnumerable<string> lines)
+    {
+        var buttons = new Dictionary<string, string>();
+        foreach (var words in lines.Select(line => line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
+        {
+            string script = "";
+            foreach (var word in words.Skip(1))
+            {
+                if (word.Contains('.')) script = word.Split('.')[0];
+                buttons[script + "." + word.Split('.').Last()] = words[0].TrimEnd(':');
+            }
+        }
+        return buttons;
+    }
+
+    // A button press, only while the object that the button sits on shows: then every button
+    // also plays the click sound.
     public static void Click(string method)
     {
+        var buttons = Engine.scene == "Main Menu" ? menuButtons : levelButtons;
+        if (!buttons.TryGetValue(method, out string on) || Engine.Find(on)?.activeInHierarchy != true) throw new ArgumentException("no button for " + method + " shows");
         Engine.Click("buttonClickSoundScript.buttonclick");
         Engine.Click(method);
     }

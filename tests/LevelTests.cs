@@ -325,6 +325,8 @@ public class LevelTests : GameTest
             Assert.False(Shows("gameoverUI"));
             Engine.Run(2);
             Assert.Equal(1, Time.timeScale);
+            Crash();
+            Engine.Run(1.1f);
             Click("GameOverScript" + lv + ".backToMenu");
             Assert.Equal("Main Menu", Engine.scene);
         }

@@ -26,6 +26,8 @@ public class MenuTests : GameTest
         Assert.False(Shows("ExitConfirmationScreen"));
         Click("TitleScreenScript.start");
         Assert.True(Shows("MainMenuScreen") && !Shows("TitleScreen"));
+        Click("MainMenuScreenScript.MMback");
+        Engine.Press(KeyCode.Escape);
         Click("TitleScreenScript.exit");
         Assert.True(Engine.quit);
     }
@@ -101,7 +103,9 @@ public class MenuTests : GameTest
         Assert.DoesNotContain("plays coin", Printed());
         Scenes.Hit("coin");
         Assert.Contains("plays coin", Printed());
+        Click("PauseScript.pause");
         Click("MuteButtonScript.soundmute");
+        Click("PauseScript.resume");
         Scenes.Hit("coin");
         Assert.DoesNotContain("plays coin", Printed());
     }
@@ -128,6 +132,7 @@ public class MenuTests : GameTest
         Engine.Press(KeyCode.Escape);
         Engine.Run(0.2f);
         Assert.True(Shows("MainMenuScreen") && !Shows("LevelSelectScreen"));
+        Click("MainMenuScreenScript.Levels");
         Click("LevelSelectScreenScript.Lv1Play");
         Assert.Equal("scene 1", Engine.scene);
     }
@@ -178,6 +183,7 @@ public class MenuTests : GameTest
     public void Job09_GooglePlaySignsInAtLaunchAndShowsTheBoardsOrTheSignInPanel()
     {
         Menu();
+        Click("TitleScreenScript.start");
         Assert.Contains("signed in", Printed());
         Click("GooglePlayScript.ShowLeaderboardsUI");
         Assert.Contains("leaderboards open", Printed());
