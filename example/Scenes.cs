@@ -207,8 +207,10 @@ public static class Scenes
         foreach (var name in new[] { "crashedText", "noFuelText", "survivedText", "newHighScoreText" }) new GameObject(name, over, false);
         Text("scoretext1" + lv, over);
         Text("cointext1" + lv, over);
-        Sound("GameOverBgm", "game over music", true, over);
-        Sound("PlayBgm", "level music", true);
+        // The tracks come before Game, so their BgmRegulatorScript updates before BgmScript, whose
+        // mute of the game-over track on a new best then holds with music on.
+        Add<BgmRegulatorScript>(Sound("GameOverBgm", "game over music", true, over).gameObject);
+        Add<BgmRegulatorScript>(Sound("PlayBgm", "level music", true).gameObject);
         Sound("audioSource", "click", false);
 
         var game = new GameObject("Game");

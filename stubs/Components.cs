@@ -29,7 +29,8 @@ namespace UnityEngine
         }
     }
 
-    // Prints each sound it plays, none while muted, disabled or inactive.
+    // Prints each sound it plays, none while muted, disabled or inactive. A source that plays on
+    // enabling starts once the frame's updates are done, as the engine mixes sound after them.
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
@@ -44,7 +45,7 @@ namespace UnityEngine
 
         internal override void OnEnable()
         {
-            if (playOnAwake) Play();
+            if (playOnAwake) Engine.starting.Add(this);
         }
     }
 

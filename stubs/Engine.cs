@@ -16,6 +16,7 @@ namespace UnityEngine
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static List<GameObject> roots = new List<GameObject>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> routines = new List<(MonoBehaviour, IEnumerator)>();
+        internal static readonly List<AudioSource> starting = new List<AudioSource>();
         internal static string pending;
         internal static int active, frames;
         internal static double realtime => frames / 60.0;
@@ -83,6 +84,8 @@ namespace UnityEngine
             {
                 body.Step(Time.deltaTime);
             }
+            foreach (var source in starting) source.Play();
+            starting.Clear();
         }
 
         static bool Runs(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;

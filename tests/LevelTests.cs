@@ -373,21 +373,36 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job20_LevelMusicStopsWhilePausedAndAtGameOverAndANewBestMutesTheGameOverTrack()
+    public void Job20_LevelMusicStopsWhilePausedAndAtGameOverANewBestMutesTheGameOverTrackBothFollowTheMusicFlag()
     {
+        AudioSource Track(string name) => Engine.Find(name).GetComponent<AudioSource>();
         Fly(1);
-        var play = Engine.Find("PlayBgm").GetComponent<AudioSource>();
-        var over = Engine.Find("GameOverBgm").GetComponent<AudioSource>();
         Click("PauseScript.pause");
-        Assert.False(play.enabled);
+        Assert.False(Track("PlayBgm").enabled);
         Printed();
         Click("PauseScript.resume");
-        Assert.True(play.enabled);
+        Assert.True(Track("PlayBgm").enabled);
         Assert.Contains("plays level music", Printed());
         Engine.Run(2);
         Crash();
         Engine.Run(1.1f);
-        Assert.True(Shows("newHighScoreText") && !play.enabled && over.mute);
+        Assert.True(Shows("newHighScoreText") && !Track("PlayBgm").enabled && Track("GameOverBgm").mute);
+
+        foreach (bool musicOn in new[] { false, true })
+        {
+            Retry(1, "");
+            Engine.Run(1.6f);
+            Click("PauseScript.pause");
+            Click("MuteButtonScript.musicmute");
+            Printed();
+            Click("PauseScript.resume");
+            Assert.Equal(!musicOn, Track("PlayBgm").mute);
+            Assert.Equal(musicOn, Printed().Contains("plays level music"));
+            Crash();
+            Engine.Run(1.1f);
+            Assert.True(Shows("crashedText"));
+            Assert.Equal(!musicOn, Track("GameOverBgm").mute);
+        }
     }
 
     [Fact]
