@@ -138,9 +138,10 @@ namespace UnityEngine
         static IEnumerable<GameObject> All() => roots.ToList().SelectMany(Tree);
         static IEnumerable<GameObject> Tree(GameObject g) => new[] { g }.Concat(g.children.ToList().SelectMany(Tree));
 
-        // The objects active in the hierarchy, in order: each with its position and tilt (-180 to 180
-        // degrees, as NewPlaneScript reads it) when away from the origin or tilted, its Text's text, its Image's fill, its
-        // Renderer's texture offset, and its AudioSource's clip, playing, muted or stopped.
+        // The objects active in the hierarchy, in order: each with its position and tilt (-180 to
+        // 180 degrees, as NewPlaneScript reads it) when away from the origin or tilted, its Text's
+        // text, its Image's fill, its Renderer's texture offset, and its AudioSource's clip,
+        // playing, muted or stopped.
         public static string Show()
         {
             var screen = new StringBuilder("[" + scene + "]\n");
@@ -152,16 +153,18 @@ namespace UnityEngine
                 var at = g.transform.position;
                 float tilt = g.transform.rotation.eulerAngles.z;
                 if (tilt > 180) tilt -= 360;
-                string place = " (" + Number(at.x, 2) + ", " + Number(at.y, 2) + ") " + Number(tilt, 1, "0.#");
+                string place = " " + Pair(at.x, at.y) + " " + Number(tilt, 1, "0.#");
                 if (place != " (0.00, 0.00) 0") screen.Append(place);
                 if (g.GetComponent<Text>() is Text t) screen.Append(": ").Append(t.text);
                 if (g.GetComponent<Image>() is Image i) screen.Append(" [").Append(Number(i.fillAmount, 2)).Append(']');
-                if (g.GetComponent<Renderer>() is Renderer r) screen.Append(" offset (").Append(Number(r.material.mainTextureOffset.x, 2)).Append(", ").Append(Number(r.material.mainTextureOffset.y, 2)).Append(')');
+                if (g.GetComponent<Renderer>() is Renderer r) screen.Append(" offset ").Append(Pair(r.material.mainTextureOffset.x, r.material.mainTextureOffset.y));
                 if (g.GetComponent<AudioSource>() is AudioSource a && a.clip != null) screen.Append(" \"").Append(a.clip.name).Append("\" ").Append(!a.enabled ? "stopped" : a.mute ? "muted" : "playing");
                 screen.Append('\n');
             }
             return screen.ToString();
         }
+
+        static string Pair(float x, float y) => "(" + Number(x, 2) + ", " + Number(y, 2) + ")";
 
         // Rounded, with no minus sign on a zero.
         static string Number(float value, int digits, string format = "0.00") => (Math.Round(value, digits) + 0.0).ToString(format, CultureInfo.InvariantCulture);
