@@ -25,14 +25,14 @@ public class GameSceneButtonScript : MonoBehaviour
     // Update is called once per frame
     void Update () 
     {
-		// While not crashed this forces timeScale to 1 every frame, so game speed is decided here
-		// each frame.
+		// While neither crashed nor paused this forces timeScale to 1 every frame, so game speed is
+		// decided here each frame.
 		if (crashed == true) 
 		{
 			Time.timeScale = 0f;
 			gameoverUI.SetActive (true);
 		}
-        else if (crashed == false) 
+        else if (crashed == false && pauseUI.activeInHierarchy == false) 
 		{
             Time.timeScale = 1f;
         }

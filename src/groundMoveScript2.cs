@@ -44,8 +44,9 @@ public class groundMoveScript2 : MonoBehaviour
 
         for (int i = 0; i < g.Length; i++)
         {
-            // Every piece is set to the same x, from -10 at t 0 to -20 at t 1, and y 0.
-            g[i].transform.position = new Vector2(-Mathf.SmoothStep(minimum, maximum, t),0f); 
+            // Every piece moves left at a speed eased from minimum to maximum units a second as t
+            // runs 0 to 1.
+            g[i].transform.Translate(-Mathf.SmoothStep(minimum, maximum, t) * Time.deltaTime, 0, 0); 
 
             Debug.Log(t);
 

@@ -18,8 +18,7 @@ public class planeScript : MonoBehaviour {
 	void Start () 
     {
         rb = GetComponent<Rigidbody2D>();
-        // The starting rotation is saved once and every Lerp starts from it, never from the
-        // current tilt.
+        // The starting rotation is saved once; every Lerp eases from the current tilt.
         currentRotation = this.transform.rotation;
 
         tiltUp = Quaternion.Euler(0, 0, 15f);
@@ -36,12 +35,12 @@ public class planeScript : MonoBehaviour {
         {
             rb.AddForce(Vector2.up * speed);
             //rotate upwards
-            this.transform.rotation = Quaternion.Lerp(currentRotation, tiltUp, Time.time * 1.0f);
+            this.transform.rotation = Quaternion.Lerp(this.transform.rotation, tiltUp, Time.smoothDeltaTime * rotSmoothness);
         }
         else
         {
             //rotate downwards
-            this.transform.rotation = Quaternion.Lerp(currentRotation, tiltDown, Time.time * 1.0f);
+            this.transform.rotation = Quaternion.Lerp(this.transform.rotation, tiltDown, Time.smoothDeltaTime * rotSmoothness);
         }
 	}
 }

@@ -112,7 +112,9 @@ public class LevelTests : GameTest
         {
             var tilt = new GameObject("planeScript");
             tilt.AddComponent<Rigidbody2D>();
-            tilt.AddComponent<planeScript>().speed = 20;
+            var plane = tilt.AddComponent<planeScript>();
+            plane.speed = 20;
+            plane.rotSmoothness = 5;
             var anim = new GameObject("NewPlaneAnimScript");
             anim.AddComponent<Rigidbody2D>();
             anim.AddComponent<Animator>();
@@ -123,10 +125,10 @@ public class LevelTests : GameTest
         var animated = Engine.Find("NewPlaneAnimScript");
         Engine.Hold(KeyCode.Space, 1);
         Assert.True(tilted.position.y > 1 && animated.transform.position.y > 1);
-        Assert.Equal(15, tilted.rotation.eulerAngles.z, 2);
+        Assert.InRange(tilted.rotation.eulerAngles.z, 14.5f, 15);
         Assert.Equal(1, animated.GetComponent<Animator>().GetInteger("plane state"));
         Engine.Frame();
-        Assert.Equal(345, tilted.rotation.eulerAngles.z, 2);
+        Assert.InRange(tilted.rotation.eulerAngles.z, 12, 13);
         Assert.Equal(0, animated.GetComponent<Animator>().GetInteger("plane state"));
     }
 
@@ -212,13 +214,13 @@ public class LevelTests : GameTest
         var zero = Engine.Find("tile0(Clone)").transform;
         var one = Engine.Find<groundMoveScript1>().g;
         var two = Engine.Find<groundMoveScript2>().g;
-        Assert.All(two, g => Assert.Equal(-10, g.transform.position.x, 2));
         Engine.Run(12);
         Assert.True(zero.position.x < -15 && one[0].transform.position.x < -15);
         Engine.Run(1);
         Assert.True(zero.position.x > 15);
         Assert.InRange(one[0].transform.position.x - one[1].transform.position.x, 18.9f, 19.93f);
-        Assert.All(two, g => Assert.Equal(-20, g.transform.position.x, 2));
+        Assert.All(two, g => Assert.InRange(g.transform.position.x, -20.4f, 20));
+        Assert.InRange(System.Math.Abs(two[1].transform.position.x - two[0].transform.position.x), 19, 19.93f);
         Engine.Run(6);
         Assert.InRange(one[1].transform.position.x - one[0].transform.position.x, 18.9f, 19.93f);
     }
@@ -418,6 +420,7 @@ public class LevelTests : GameTest
         });
         Engine.Load("buttons");
         Engine.Click("GameSceneButtonScript.pause");
+        Engine.Frame();
         Assert.True(Shows("pauseUI") && Time.timeScale == 0);
         Engine.Click("GameSceneButtonScript.resume");
         Assert.True(!Shows("pauseUI") && Time.timeScale == 1);
