@@ -14,6 +14,6 @@ public class fuelBarScript : MonoBehaviour
     void Update()
     {
       // Gives a fill between 0 and 1, e.g. 25/50 = 0.5.
-      fuelBar.fillAmount = ((float)CollisionScript.currentfuel / (float)CollisionScript.maxfuel);
+      fuelBar.fillAmount = (float)CollisionScript.currentfuel / CollisionScript.maxfuel;
     }
 }

@@ -10,7 +10,7 @@ public class groundMoveScript0 : MonoBehaviour
     void Start()
     {
         // A copy is spawned at the template's local position and that copy is the one moved.
-        g = Instantiate(ground, new Vector2(ground.transform.localPosition.x, ground.transform.localPosition.y), Quaternion.identity) as GameObject;
+        g = Instantiate(ground, new Vector2(ground.transform.localPosition.x, ground.transform.localPosition.y), Quaternion.identity);
     }
 
 

@@ -17,7 +17,7 @@ public class groundMoveScript1 : MonoBehaviour
        
         for (int i = 0; i < ground.Length; i++)
         {
-            g[i] = Instantiate(ground[i], new Vector2(ground[i].transform.localPosition.x, ground[i].transform.localPosition.y), Quaternion.identity) as GameObject;
+            g[i] = Instantiate(ground[i], new Vector2(ground[i].transform.localPosition.x, ground[i].transform.localPosition.y), Quaternion.identity);
         }
         
     }

@@ -14,7 +14,7 @@ public class healthBarScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Fill is health over maxhealth; integer division would give only 0 or 1, hence the casts.
-        healthBar.fillAmount = (float)CollisionScript.health / (float) CollisionScript.maxhealth;
+        // Fill is health over maxhealth; integer division would give only 0 or 1, hence the cast.
+        healthBar.fillAmount = (float)CollisionScript.health / CollisionScript.maxhealth;
     }
 }
