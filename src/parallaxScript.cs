@@ -16,7 +16,6 @@ public class parallaxScript : MonoBehaviour {
     {
         // Offset grows with total time, so the texture scrolls at speed times seconds and keeps
         // moving while paused.
-        Vector2 tempTextureOffset = new Vector2(Time.time * speed, 0);
-        render.material.mainTextureOffset = tempTextureOffset;
+        render.material.mainTextureOffset = new Vector2(Time.time * speed, 0);
 	}
 }
