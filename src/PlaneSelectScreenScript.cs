@@ -59,7 +59,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
     //error window
     public GameObject InsufficientCoins;
 
-    private int EquippedPlaneN0;
+    private int EquippedPlaneNO;
 
     //total coins UI
     public Text coins;
@@ -80,7 +80,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         coins.text = PlayerPrefs.GetInt("totalcoins").ToString();
 
         // With no saved choice the first plane counts as equipped (default 1).
-        EquippedPlaneN0 = PlayerPrefs.GetInt("Plane.NO", 1);
+        EquippedPlaneNO = PlayerPrefs.GetInt("Plane.NO", 1);
 
         // A missing key reads as 0, which the carousel treats as not purchased; only exactly 1
         // counts as bought.
@@ -94,7 +94,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
 
         // The Equip button of the equipped plane is hidden every frame; a value outside 1 to 8
         // hides nothing.
-        switch (EquippedPlaneN0)
+        switch (EquippedPlaneNO)
         {
             case 1:
                 P1Equip.SetActive(false);
@@ -166,7 +166,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P2.SetActive(true);
 
         // The equipped check comes first so an owned, equipped plane never offers Equip again.
-        if (EquippedPlaneN0 == 2)
+        if (EquippedPlaneNO == 2)
         {
             P2Equip.SetActive(false);
             P2Unlock.SetActive(false);
@@ -187,7 +187,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P2.SetActive(false);
         P3.SetActive(true);
 
-        if (EquippedPlaneN0 == 3)
+        if (EquippedPlaneNO == 3)
         {
             P3Equip.SetActive(false);
             P3Unlock.SetActive(false);
@@ -210,7 +210,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P3.SetActive(false);
         P4.SetActive(true);
 
-        if (EquippedPlaneN0 == 4)
+        if (EquippedPlaneNO == 4)
         {
             P4Equip.SetActive(false);
             P4Unlock.SetActive(false);
@@ -231,7 +231,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P4.SetActive(false);
         P5.SetActive(true);
 
-        if (EquippedPlaneN0 == 5)
+        if (EquippedPlaneNO == 5)
         {
             P5Equip.SetActive(false);
             P5Unlock.SetActive(false);
@@ -254,7 +254,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P5.SetActive(false);
         P6.SetActive(true);
 
-        if (EquippedPlaneN0 == 6)
+        if (EquippedPlaneNO == 6)
         {
             P6Equip.SetActive(false);
             P6Unlock.SetActive(false);
@@ -276,7 +276,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P6.SetActive(false);
         P7.SetActive(true);
 
-        if (EquippedPlaneN0 == 7)
+        if (EquippedPlaneNO == 7)
         {
             P7Equip.SetActive(false);
             P7Unlock.SetActive(false);
@@ -299,7 +299,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P7.SetActive(false);
         P8.SetActive(true);
 
-        if (EquippedPlaneN0 == 8)
+        if (EquippedPlaneNO == 8)
         {
             P8Equip.SetActive(false);
             P8Unlock.SetActive(false);
@@ -323,7 +323,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P2.SetActive(false);
         P1.SetActive(true);
 
-        if (EquippedPlaneN0 != 1)
+        if (EquippedPlaneNO != 1)
         {
             P1Equip.SetActive(true);
         }
@@ -334,7 +334,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P3.SetActive(false);
         P2.SetActive(true);
 
-        if (EquippedPlaneN0 != 2)
+        if (EquippedPlaneNO != 2)
         {
             P2Equip.SetActive(true);
         }
@@ -345,7 +345,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P4.SetActive(false);
         P3.SetActive(true);
 
-        if (EquippedPlaneN0 != 3)
+        if (EquippedPlaneNO != 3)
         {
             P3Equip.SetActive(true);
         }
@@ -356,7 +356,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P5.SetActive(false);
         P4.SetActive(true);
 
-        if (EquippedPlaneN0 != 4)
+        if (EquippedPlaneNO != 4)
         {
             P4Equip.SetActive(true);
         }
@@ -366,7 +366,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P6.SetActive(false);
         P5.SetActive(true);
 
-        if (EquippedPlaneN0 != 5)
+        if (EquippedPlaneNO != 5)
         {
             P5Equip.SetActive(true);
         }
@@ -376,7 +376,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P7.SetActive(false);
         P6.SetActive(true);
 
-        if (EquippedPlaneN0 != 6)
+        if (EquippedPlaneNO != 6)
         {
             P6Equip.SetActive(true);
         }
@@ -386,7 +386,7 @@ public class PlaneSelectScreenScript : MonoBehaviour
         P8.SetActive(false);
         P7.SetActive(true);
 
-        if (EquippedPlaneN0 != 7)
+        if (EquippedPlaneNO != 7)
         {
             P7Equip.SetActive(true);
         }

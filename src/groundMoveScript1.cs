@@ -31,8 +31,8 @@ public class groundMoveScript1 : MonoBehaviour
 
         // Positions are taken before moving, so each piece is placed 19 units past where the other
         // one was at the start of the frame.
-        float index0 = g[0].transform.localPosition.x;
-        float index1 = g[1].transform.localPosition.x;
+        float x1 = g[0].transform.localPosition.x;
+        float x2 = g[1].transform.localPosition.x;
 
         for (int i = 0; i < g.Length; i++)
         {
@@ -41,11 +41,11 @@ public class groundMoveScript1 : MonoBehaviour
             
             if (g[i].transform.localPosition.x < -20 && i == 0)
             {
-                g[i].transform.position = new Vector2(index1 + 19.0f, -4.87f);
+                g[i].transform.position = new Vector2(x2 + 19.0f, -4.87f);
             }
             else if (g[i].transform.localPosition.x < -20 && i == 1)
             {
-                g[i].transform.position = new Vector2(index0 + 19.0f, -4.87f);
+                g[i].transform.position = new Vector2(x1 + 19.0f, -4.87f);
             }
 
         }

@@ -39,8 +39,8 @@ public class groundMoveScript2 : MonoBehaviour
 
         // Read before the loop so a wrapped piece is placed relative to the other's earlier
         // position.
-        float index0 = g[0].transform.localPosition.x;
-        float index1 = g[1].transform.localPosition.x;
+        float x1 = g[0].transform.localPosition.x;
+        float x2 = g[1].transform.localPosition.x;
 
         for (int i = 0; i < g.Length; i++)
         {
@@ -53,11 +53,11 @@ public class groundMoveScript2 : MonoBehaviour
             
             if (g[i].transform.localPosition.x < -20 && i == 0)
             {
-                g[i].transform.position = new Vector2(index1 + 19.0f, -4.87f);
+                g[i].transform.position = new Vector2(x2 + 19.0f, -4.87f);
             }
             else if (g[i].transform.localPosition.x < -20 && i == 1)
             {
-                g[i].transform.position = new Vector2(index0 + 19.0f, -4.87f);
+                g[i].transform.position = new Vector2(x1 + 19.0f, -4.87f);
             }
 
         }
