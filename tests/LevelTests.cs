@@ -19,7 +19,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job10_LevelStartLoadsSavesAndShowsOnlyTheEquippedPlaneWithItsModel()
+    public void LevelStartLoadsSavesAndShowsOnlyTheEquippedPlaneWithItsModel()
     {
         PlayerPrefs.SetInt("totalcoins", 30);
         PlayerPrefs.SetInt("highscoreLv2", 12);
@@ -37,7 +37,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job11_AFirstPlayShowsTheTutorialFrozenUntilItsLastStep()
+    public void AFirstPlayShowsTheTutorialFrozenUntilItsLastStep()
     {
         Menu();
         Engine.Load("scene 1");
@@ -61,7 +61,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job12_TheCountdownHidesGoAfterOneAndAHalfRealSeconds()
+    public void TheCountdownHidesGoAfterOneAndAHalfRealSeconds()
     {
         Fly(1);
         Engine.Load("scene 1");
@@ -77,7 +77,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job13_AHeldKeyClimbsNoseUpReleaseSinksNoseDownAndLowHealthSmokes()
+    public void AHeldKeyClimbsNoseUpReleaseSinksNoseDownAndLowHealthSmokes()
     {
         Fly(1);
         var plane = Engine.Find("P1").transform;
@@ -106,7 +106,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job13_PlaneVariantsClimbAndTiltInTheirOwnScene()
+    public void PlaneVariantsClimbAndTiltInTheirOwnScene()
     {
         Engine.AddScene("plane variants", () =>
         {
@@ -133,7 +133,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job14_GroundSpeedsUpToACapOneObstacleSetAtATimeBackgroundScrolls()
+    public void GroundSpeedsUpToACapOneObstacleSetAtATimeBackgroundScrolls()
     {
         Fly(1);
         var tiles = Engine.Find<groundMoveScript>().g;
@@ -226,7 +226,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job15_HitsCostHealthCoinsPayFuelRefillsGearsHealWithTheirSounds()
+    public void HitsCostHealthCoinsPayFuelRefillsGearsHealWithTheirSounds()
     {
         Fly(1);
         Engine.Run(2);
@@ -268,7 +268,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job16_HudShowsWholeMilesTheRunsCoinsAndBothBars()
+    public void HudShowsWholeMilesTheRunsCoinsAndBothBars()
     {
         foreach (var (level, lv) in levels)
         {
@@ -287,7 +287,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job17_ACrashExplodesThenShowsTheCrashedPanelSavesCoinsReportsTheScore()
+    public void ACrashExplodesThenShowsTheCrashedPanelSavesCoinsReportsTheScore()
     {
         int coins = 0;
         foreach (var (level, lv) in levels)
@@ -310,7 +310,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job18_OutOfFuelEndsEachLevelRetryRestartsMenuLeaves()
+    public void OutOfFuelEndsEachLevelRetryRestartsMenuLeaves()
     {
         foreach (var (level, lv) in levels)
         {
@@ -359,7 +359,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job19_PauseFreezesAndShowsThePanelResumeMenuExit()
+    public void PauseFreezesAndShowsThePanelResumeMenuExit()
     {
         Fly(1);
         Click("PauseScript.pause");
@@ -375,7 +375,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job20_LevelMusicStopsWhilePausedAndAtGameOverANewBestMutesTheGameOverTrackBothFollowTheMusicFlag()
+    public void LevelMusicStopsWhilePausedAndAtGameOverANewBestMutesTheGameOverTrackBothFollowTheMusicFlag()
     {
         AudioSource Track(string name) => Engine.Find(name).GetComponent<AudioSource>();
         Fly(1);
@@ -408,7 +408,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void Job21_GameSceneButtonsPauseResumeRetryMenuExitAndShowACrash()
+    public void GameSceneButtonsPauseResumeRetryMenuExitAndShowACrash()
     {
         Engine.AddScene("buttons", () =>
         {

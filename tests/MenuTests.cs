@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : GameTest
 {
     [Fact]
-    public void Job01_LaunchTurnsSoundAndMusicOnAndOpensTheMainMenu()
+    public void LaunchTurnsSoundAndMusicOnAndOpensTheMainMenu()
     {
         PlayerPrefs.SetInt("sound", 0);
         PlayerPrefs.SetInt("music", 0);
@@ -17,7 +17,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job02_TitleStartsEscapeAsksNoClosesExitQuits()
+    public void TitleStartsEscapeAsksNoClosesExitQuits()
     {
         Menu();
         Engine.Press(KeyCode.Escape);
@@ -33,7 +33,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job03_MainMenuOpensItsScreensAndReturnsToTheTitle()
+    public void MainMenuOpensItsScreensAndReturnsToTheTitle()
     {
         Menu();
         Click("TitleScreenScript.start");
@@ -54,7 +54,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job04_OptionsResetAsksYesWipesNoKeepsBackAndEscapeReturn()
+    public void OptionsResetAsksYesWipesNoKeepsBackAndEscapeReturn()
     {
         Menu();
         Click("TitleScreenScript.start");
@@ -78,7 +78,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job05_TogglesSaveAndShowTheMutedBarAndMuteMusicSoundsAndClicks()
+    public void TogglesSaveAndShowTheMutedBarAndMuteMusicSoundsAndClicks()
     {
         Menu();
         Click("TitleScreenScript.start");
@@ -111,7 +111,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job06_LevelSelectShowsBestsAndCoinsWalksTheLevelsPlaysAndReturns()
+    public void LevelSelectShowsBestsAndCoinsWalksTheLevelsPlaysAndReturns()
     {
         PlayerPrefs.SetInt("highscoreLv3", 7);
         Menu();
@@ -138,7 +138,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job07_HangarShowsTheBalanceWalksThePlanesAndReturns()
+    public void HangarShowsTheBalanceWalksThePlanesAndReturns()
     {
         Menu();
         Click("TitleScreenScript.start");
@@ -164,7 +164,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job08_AFirstFacebookVisitPays50AndShowsTheEarnedCoins()
+    public void AFirstFacebookVisitPays50AndShowsTheEarnedCoins()
     {
         Menu();
         Click("TitleScreenScript.start");
@@ -180,7 +180,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job09_GooglePlaySignsInAtLaunchAndShowsTheBoardsOrTheSignInPanel()
+    public void GooglePlaySignsInAtLaunchAndShowsTheBoardsOrTheSignInPanel()
     {
         Menu();
         Click("TitleScreenScript.start");
